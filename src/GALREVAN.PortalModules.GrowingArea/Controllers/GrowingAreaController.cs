@@ -17,6 +17,7 @@ namespace GALREVAN.PortalModules.GrowingArea.Controllers
             _baseCategoryService = baseCategoryService;
         }
 
+        public IActionResult Index() => View();
 
         [Route("chi-tiet-vung-trong")]
         public IActionResult Details(GrowingAreaViewModel model)
