@@ -10,7 +10,6 @@ namespace GALREVAN.BaseContact.Business.ResPartners
     public class ResPartnerModel
     {
         public Guid Id { get; set; }
-        public string Name { get; set; }
         public List<MetadataField> MetadataObj { get; set; }
     }
 
