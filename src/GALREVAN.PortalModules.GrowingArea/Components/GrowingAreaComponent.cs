@@ -28,7 +28,7 @@ namespace GALREVAN.PortalModules.GrowingArea.Components
             var resultModel = new List<GrowingAreaResultModel>();
             var appId = Guid.Parse(_configuration["ApiSettings:ApplicationId"]);
 
-            if (String.IsNullOrEmpty(viewModel.ViewPath)) viewModel.ViewPath = $"~/Views/PortalModules/GrowingArea/GrowingAreaTemplate.cshtml";
+            if (String.IsNullOrEmpty(viewModel.ViewPath)) viewModel.ViewPath = "~/Views/PortalModules/GrowingArea/GrowingAreaTemplate.cshtml";
             try
             {
                 var enterprise = await _resPartnerService.FindAsync(viewModel.EnterpriseId);

@@ -23,7 +23,7 @@ namespace GALREVAN.PortalModules.GrowingArea.Controllers
         public IActionResult Details(GrowingAreaViewModel model)
         {
             var appId = Guid.Parse(_configuration["ApiSettings:ApplicationId"]);
-            if (String.IsNullOrEmpty(model.ViewPath)) model.ViewPath = $"~/Views/PortalModules/GrowingArea/GrowingAreaDetails.cshtml";
+            if (String.IsNullOrEmpty(model.ViewPath)) model.ViewPath = "~/Views/PortalModules/GrowingArea/GrowingAreaDetails.cshtml";
             if (model.CategoryId != Guid.Empty)
             {
                 var category = _baseCategoryService.FindAsync(appId, model.CategoryType, model.CategoryId).Result;
